@@ -1,0 +1,3 @@
+Host.Start();
+string line;
+while ((line = System.Console.ReadLine()) != null) Host.Line(line);
