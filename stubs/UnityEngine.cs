@@ -32,21 +32,18 @@ namespace UnityEngine
 	{
 		public GameObject gameObject;
 		static Dictionary<IEnumerator, float> waits = new();
-
 		public object Invoke(string method, object value = null)
 		{
 			MethodInfo m = GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
 			return m?.Invoke(this, m.GetParameters().Length == 0 ? null : new[] { value });
 		}
 		public void StartCoroutine(string methodName, object value = null) => Step((IEnumerator)Invoke(methodName, value));
-
 		static void Step(IEnumerator routine)
 		{
 			waits.Remove(routine);
 			if (routine.MoveNext()) waits[routine] = Time.realtimeSinceStartup + ((routine.Current as WaitForSeconds)?.seconds ?? 0);
 		}
 		public static List<MonoBehaviour> All() => GameObject.scene.Values.SelectMany(o => o.components).ToList();
-
 		public static void Frame(float seconds)
 		{
 			Time.realtimeSinceStartup += seconds;
@@ -56,9 +53,7 @@ namespace UnityEngine
 		}
 	}
 	public record WaitForSeconds(float seconds);
-
 	public static class Time { public static float realtimeSinceStartup; }
-
 	public static class Input
 	{
 		public static int touchCount;
@@ -66,14 +61,12 @@ namespace UnityEngine
 		public static bool GetMouseButtonDown(int button) => touchCount > 0;
 	}
 	public struct Vector3 { public float x, y; }
-
 	public struct Rect
 	{
 		public float x, y, width, height;
 		public bool Contains(Vector3 p) => p.x >= x && p.x < x + width && p.y >= y && p.y < y + height;
 	}
 	public static class Debug { public static void Log(object message) => Console.WriteLine(message); }
-
 	public static class PlayerPrefs
 	{
 		static Dictionary<string, int> ints = new();
@@ -81,7 +74,6 @@ namespace UnityEngine
 		public static void SetInt(string key, int value) => ints[key] = value;
 	}
 	public class AudioClip : Object { }
-
 	public class AudioSource : MonoBehaviour
 	{
 		public void PlayOneShot(AudioClip clip) => Debug.Log("PlayOneShot " + clip.name);
