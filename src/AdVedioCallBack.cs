@@ -69,7 +69,7 @@ public class AdVedioCallBack:MonoBehaviour
 
 	private bool isPause = false;
 	private float timeAtPauseStart= 0.0f;
-	public void stratPauseTimer(){
+	public void startPauseTimer(){
 		Debug.Log ("+++ PauseAd Timer Started!");
 		timeAtPauseStart = Time.realtimeSinceStartup;
 		isPause = true;

@@ -64,9 +64,9 @@ public class AdTests
 	[Fact]
 	public void PauseAdAfterFiveQuietSecondsOnceAndTouchRestartsAndStopCancels()
 	{
-		Run("AdVedioCallBack stratPauseTimer", "wait 3", "tap 200 200", "wait 4.8");
+		Run("AdVedioCallBack startPauseTimer", "wait 3", "tap 200 200", "wait 4.8");
 		Has(0, "showFullAd");
-		Run("wait 6.4", "AdVedioCallBack stratPauseTimer", "AdVedioCallBack stopPauseTimer", "wait 6");
+		Run("wait 6.4", "AdVedioCallBack startPauseTimer", "AdVedioCallBack stopPauseTimer", "wait 6");
 		Has(1, "showFullAd(11)");
 	}
 
