@@ -48,7 +48,7 @@ public class AdVedioCallBack:MonoBehaviour
 	private float normalDelay = 0.2f;
 	private float overDelay = 0.2f;
 
-	IEnumerator delayNomal(string index){
+	IEnumerator delayNormal(string index){
 		Debug.Log ("+++ Ready To Show Nomal Delay");
 		yield return new WaitForSeconds (normalDelay);
 		Evledex4Unity.Instance.AndroidFullAd(index);
@@ -60,7 +60,7 @@ public class AdVedioCallBack:MonoBehaviour
 		Evledex4Unity.Instance.AndroidFullAd ("12");
 	}
 	public void showDelayFull(string index){
-		StartCoroutine ("delayNomal", index);
+		StartCoroutine ("delayNormal", index);
 	}
 	public void showDelayOver ()
 	{
